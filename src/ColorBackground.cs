@@ -1,0 +1,45 @@
+using UnityEngine;
+public class ColorBackground : PropertyAttribute
+{
+	public enum ColorType
+	{
+		None,
+		DebugOnly,
+		ModelDependent,
+		GUI,
+		Susla
+	}
+	public enum MaterialColor
+	{
+		None,
+		RED,
+		PINK,
+		PURPLE,
+		DEEP_PURPLE,
+		INDIGO,
+		BLUE,
+		LIGHT_BLUE,
+		CYAN,
+		TEAL,
+		GREEN,
+		LIGHT_GREEN,
+		LIME,
+		YELLOW,
+		AMBER,
+		ORANGE,
+		DEEP_ORANGE,
+		BROWN,
+		GREY,
+		BLUE_GREY
+	}
+	public ColorType type;
+	public MaterialColor materialColor;
+	public Color lineColor = Color.red;
+	public float spaceHeight;
+	public float lineHeight;
+	public float lineWidth;
+	public ColorBackground(ColorType _type)
+	{
+		type = _type;
+	}
+}

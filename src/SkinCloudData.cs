@@ -1,0 +1,10 @@
+using System;
+
+[Serializable]
+public class SkinCloudData
+{
+	public string name;
+	public int bonusStats;
+	public int maxStats;
+	public int price;
+}
