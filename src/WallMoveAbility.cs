@@ -54,8 +54,7 @@ public class WallMoveAbility : MoveAbility
 		Ray ray = new Ray(this.transform.position, this.transform.up * -1);
 		RaycastHit raycastHit;
 		bool downside = Physics.Raycast(ray, out raycastHit, this.raycastLength, this.raycastMask, QueryTriggerInteraction.Ignore);
-		Vector3 v = this.transform.forward * (this.moveDirection.z >= 0 ? 1 : -1);
-		Ray forwardRay = new Ray(this.transform.position, v);
+		Ray forwardRay = new Ray(this.transform.position, this.transform.forward * (this.moveDirection.z >= 0 ? 1 : -1));
 		RaycastHit forwardRaycastHit;
 		bool forward = Physics.Raycast(forwardRay, out forwardRaycastHit, this.raycastLength, this.raycastMask, QueryTriggerInteraction.Ignore);
 		

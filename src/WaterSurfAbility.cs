@@ -40,8 +40,7 @@ public class WaterSurfAbility : PassiveAbility
 		if (list.Exists(o => o.collider.gameObject.layer == this.waterLayer))
 		{
 			raycastHit = list.Find(o => o.collider.gameObject.layer == this.waterLayer);
-			var point = raycastHit.point;
-			if (point.y + this.amplitude >= this.transform.position.y)
+			if (raycastHit.point.y + this.amplitude >= this.transform.position.y)
 			{
 				this.Activate();
 				var animalEulerAngles = this.animal.transform.eulerAngles;
